@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Player stance: standing, crouching or prone.
+/// </summary>
+[Serializable]
+public enum Action
+{
+	Stand,
+	Crouch,
+	Prone,
+}
