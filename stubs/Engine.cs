@@ -104,14 +104,21 @@ namespace UnityEngine
 		/// </summary>
 		public static void Click(GameObject target)
 		{
+			Broadcast(target, "OnMouseDown");
+			Broadcast(target, "OnMouseUp");
+		}
+
+		/// <summary>
+		/// Calls the message on each component of the object; false if none has it.
+		/// </summary>
+		internal static bool Broadcast(GameObject target, string message)
+		{
+			bool received = false;
 			foreach (Component component in target.components.ToArray())
 			{
-				Call(component, "OnMouseDown");
+				received |= Call(component, message);
 			}
-			foreach (Component component in target.components.ToArray())
-			{
-				Call(component, "OnMouseUp");
-			}
+			return received;
 		}
 
 		/// <summary>

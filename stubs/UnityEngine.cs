@@ -111,12 +111,7 @@ namespace UnityEngine
 		/// </summary>
 		public void SendMessage(string methodName)
 		{
-			bool received = false;
-			foreach (Component component in components.ToArray())
-			{
-				received |= Engine.Call(component, methodName);
-			}
-			if (!received)
+			if (!Engine.Broadcast(this, methodName))
 			{
 				Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
 			}
