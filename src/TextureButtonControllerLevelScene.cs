@@ -53,6 +53,7 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		if (ButtonName.Equals("Level1"))
 		{
 			PlayerPrefs.SetInt("PlayerDamage", 10);
+			PlayerPrefs.SetInt("PlayerLevel", 0);
 			Description.texture = DescriptionTextArray[0];
 			TextArray[0].SetActive(true);
 		}

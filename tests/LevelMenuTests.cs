@@ -16,6 +16,14 @@ public class LevelMenuTests : World
 		{
 			Assert.Equal("Lock", TextureOf("Level" + level));
 		}
+		Click("Level2");
+		Click("PlayButton");
+		Application.LoadLevel("MainMenu");
+		Engine.Frame();
+		Click("PlayButton");
+		Click("PlayButton");
+		Assert.Equal("_Scene2", Application.loadedLevelName);
+		Assert.True(Shown("Wave1"));
 	}
 
 	[Fact]
