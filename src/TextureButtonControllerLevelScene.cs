@@ -54,6 +54,7 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("PlayerDamage", 10);
 			PlayerPrefs.SetInt("PlayerLevel", 0);
+			PlayerPrefs.SetFloat("EnemyBulletRandomRange", 0.03f);
 			Description.texture = DescriptionTextArray[0];
 			TextArray[0].SetActive(true);
 		}

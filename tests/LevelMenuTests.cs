@@ -7,9 +7,11 @@ public class LevelMenuTests : World
 	public void Level1IsPreselectedAndEachLevelIsLockedUntilThePreviousIsCleared()
 	{
 		PlayerPrefs.SetInt("Level1Unlocked", 1);
+		PlayerPrefs.SetFloat("EnemyBulletRandomRange", 0.01f);
 		Scenes.Start();
 		Click("PlayButton");
 		Assert.Equal("Level1Description", TextureOf("Description"));
+		Assert.Equal(0.03f, PlayerPrefs.GetFloat("EnemyBulletRandomRange"));
 		Assert.True(Shown("Level1Text"));
 		Assert.Equal("Level2", TextureOf("Level2"));
 		for (int level = 3; level <= 9; level++)
