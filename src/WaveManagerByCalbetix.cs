@@ -128,7 +128,6 @@ public class WaveManagerByCalbetix : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
 		if (CallUpdate)
 		{
 			ControlsRef.SetActive(true);
@@ -142,9 +141,9 @@ public class WaveManagerByCalbetix : MonoBehaviour
 				// Remaining time is the absolute value of elapsed minus limit. For a 90 s limit
 				// after 30 s this is 60, shown as 01 : 00. Past the limit it would count up again,
 				// which is why TimeOver latches.
-				float num2 = Mathf.Abs(Time.time - Timer - TotalTimeArray[CompletedWavesCount]);
-				Minutes = (int)(num2 / 60f);
-				Seconds = (int)(num2 % 60f);
+				float remainingTime = Mathf.Abs(Time.time - Timer - TotalTimeArray[CompletedWavesCount]);
+				Minutes = (int)(remainingTime / 60f);
+				Seconds = (int)(remainingTime % 60f);
 				// Zero shows only once fewer than one whole second remains, because of the int
 				// truncation.
 				if (Minutes <= 0 && Seconds <= 0)
@@ -163,14 +162,14 @@ public class WaveManagerByCalbetix : MonoBehaviour
 			EnemiesRef = GameObject.FindGameObjectsWithTag("TargetEnemy");
 			// Win needs no enemies with the TargetEnemy tag and health above zero. An empty wave
 			// therefore counts as won.
-			if (EnemiesRef.Length <= 0 && !(PlayerHealth.health <= 0))
+			if (EnemiesRef.Length <= 0 && PlayerHealth.health > 0)
 			{
 				GamePlayZoomControllerRef.ZoomRemoverAfterWaveComplete();
 				DestroyBullets();
 				StartShooting = false;
 				StartCoroutine(MissionAccomplishedPlayerDiedWithUnlocking());
 			}
-			else if (EnemiesRef.Length > 0 && !(PlayerHealth.health > 0))
+			else if (EnemiesRef.Length > 0 && PlayerHealth.health <= 0)
 			{
 				GamePlayZoomControllerRef.ZoomRemoverAfterWaveComplete();
 				DestroyBullets();
@@ -180,8 +179,8 @@ public class WaveManagerByCalbetix : MonoBehaviour
 		}
 		// Runs even while CallUpdate is false, so EnemiesRef holds the last count. Before the
 		// first search it is null.
-		num = int.Parse(TotalEnemiesText.text) - EnemiesRef.Length;
-		KilledEnemiesText.text = ((num <= 0) ? "0" : num.ToString());
+		int killedEnemies = int.Parse(TotalEnemiesText.text) - EnemiesRef.Length;
+		KilledEnemiesText.text = ((killedEnemies <= 0) ? "0" : killedEnemies.ToString());
 		ObjectiveText.text = "Kill " + TotalEnemiesText.text + " Enemies In " + TotalTimeArray[CompletedWavesCount] + " Sec";
 	}
 
@@ -193,20 +192,19 @@ public class WaveManagerByCalbetix : MonoBehaviour
 		StartTime = false;
 		CallUpdate = false;
 		WavesArray[CompletedWavesCount].SetActive(false);
-		UnityEngine.Object.Destroy(WavesArray[CompletedWavesCount]);
+		Destroy(WavesArray[CompletedWavesCount]);
 		CompletedWavesCount++;
 		if (CompletedWavesCount == NoOfArraysOfEnemies)
 		{
 			// Waits about one frame, scaled by the current frame time.
-			yield return new WaitForSeconds(1 * Time.deltaTime);
+			yield return new WaitForSeconds(Time.deltaTime);
 			MissionAccomplishedPlayerDiedWithOutUnlocking();
 			MissionAccomplished.SetActive(true);
 			yield break;
 		}
 		WavesArray[CompletedWavesCount].SetActive(true);
 		yield return new WaitForSeconds(1f);
-		int num = GameObject.FindGameObjectsWithTag("TargetEnemy").Length;
-		TotalEnemiesText.text = ((num == 0) ? "0" : num.ToString());
+		TotalEnemiesText.text = GameObject.FindGameObjectsWithTag("TargetEnemy").Length.ToString();
 		CallUpdate = true;
 	}
 
@@ -214,8 +212,7 @@ public class WaveManagerByCalbetix : MonoBehaviour
 	{
 		WavesArray[CompletedWavesCount].SetActive(true);
 		yield return new WaitForSeconds(1f);
-		int num = GameObject.FindGameObjectsWithTag("TargetEnemy").Length;
-		TotalEnemiesText.text = ((num == 0) ? "0" : num.ToString());
+		TotalEnemiesText.text = GameObject.FindGameObjectsWithTag("TargetEnemy").Length.ToString();
 		CallUpdate = true;
 	}
 
@@ -223,8 +220,7 @@ public class WaveManagerByCalbetix : MonoBehaviour
 	{
 		WavesArray[CompletedWavesCount].SetActive(true);
 		yield return new WaitForSeconds(1f);
-		int num = GameObject.FindGameObjectsWithTag("TargetEnemy").Length;
-		TotalEnemiesText.text = ((num == 0) ? "0" : num.ToString());
+		TotalEnemiesText.text = GameObject.FindGameObjectsWithTag("TargetEnemy").Length.ToString();
 		CallUpdate = true;
 	}
 
@@ -244,8 +240,8 @@ public class WaveManagerByCalbetix : MonoBehaviour
 		Vector3 VirtualPos = Player.transform.position;
 		VirtualPos.y = 10;
 		GameOverMenu.SetActive(true);
-		((Camera)GameOverMenu.GetComponentInChildren(typeof(Camera))).transform.position = VirtualPos;
-		((Camera)GameOverMenu.GetComponentInChildren(typeof(Camera))).transform.rotation = Player.transform.rotation;
+		GameOverMenu.GetComponentInChildren(typeof(Camera)).transform.position = VirtualPos;
+		GameOverMenu.GetComponentInChildren(typeof(Camera)).transform.rotation = Player.transform.rotation;
 		Player.SetActive(false);
 		Once = true;
 		CallUpdate = true;
@@ -293,7 +289,7 @@ public class WaveManagerByCalbetix : MonoBehaviour
 		BulletsRef = GameObject.FindGameObjectsWithTag("Enemybullet");
 		for (int i = 0; i < BulletsRef.Length; i++)
 		{
-			UnityEngine.Object.Destroy(BulletsRef[i]);
+			Destroy(BulletsRef[i]);
 		}
 	}
 
