@@ -137,7 +137,6 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 			PlayerPrefs.SetInt("PlayerDamage", 10);
 			PlayButtonTextureController.ButtonName = "PlayButton";
 			PlayButton.texture = PlayButtonTextureController.ButtonNormal;
-			Description.texture = DescriptionTextArray[0];
 			// All description texts are hidden first so only the selected level's text stays
 			// visible. TextArray needs at least nine entries for Level9.
 			for (int i = 0; i < TextArray.Length; i++)
@@ -154,9 +153,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		else if (ButtonName.Equals("Level2"))
 		{
 			Description.texture = DescriptionTextArray[1];
-			for (int j = 0; j < TextArray.Length; j++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[j].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[1].SetActive(true);
 			// Locked or not, the description above is shown. Only the play state depends on the
@@ -179,9 +178,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		else if (ButtonName.Equals("Level3"))
 		{
 			Description.texture = DescriptionTextArray[2];
-			for (int k = 0; k < TextArray.Length; k++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[k].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[2].SetActive(true);
 			if (PlayerPrefs.HasKey("Level2Unlocked"))
@@ -201,9 +200,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level4"))
 		{
-			for (int l = 0; l < TextArray.Length; l++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[l].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[3].SetActive(true);
 			Description.texture = DescriptionTextArray[3];
@@ -223,9 +222,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level5"))
 		{
-			for (int m = 0; m < TextArray.Length; m++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[m].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[4].SetActive(true);
 			Description.texture = DescriptionTextArray[4];
@@ -245,9 +244,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level6"))
 		{
-			for (int n = 0; n < TextArray.Length; n++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[n].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[5].SetActive(true);
 			Description.texture = DescriptionTextArray[5];
@@ -267,9 +266,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level7"))
 		{
-			for (int num = 0; num < TextArray.Length; num++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[num].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[6].SetActive(true);
 			Description.texture = DescriptionTextArray[6];
@@ -289,9 +288,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level8"))
 		{
-			for (int num2 = 0; num2 < TextArray.Length; num2++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[num2].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[7].SetActive(true);
 			Description.texture = DescriptionTextArray[7];
@@ -311,9 +310,9 @@ public class TextureButtonControllerLevelScene : MonoBehaviour
 		}
 		else if (ButtonName.Equals("Level9"))
 		{
-			for (int num3 = 0; num3 < TextArray.Length; num3++)
+			for (int i = 0; i < TextArray.Length; i++)
 			{
-				TextArray[num3].SetActive(false);
+				TextArray[i].SetActive(false);
 			}
 			TextArray[8].SetActive(true);
 			Description.texture = DescriptionTextArray[8];
